@@ -33,6 +33,7 @@ public class Workbench : MonoBehaviour
                 else
                 {
                     Crafted = false;
+                    timer = 0f;
                     // A failed recipe discards both inputs.
                     for (int i = 0;i < craftItem.Length;i++ )
                     {
