@@ -118,7 +118,6 @@ namespace UnityEngine
 
         public Quaternion rotation
         {
-            get { return new Quaternion { eulerAngles = eulerAngles }; }
             set { eulerAngles = value.eulerAngles; }
         }
 
