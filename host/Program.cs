@@ -23,8 +23,6 @@ public static class Commands
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string name = words.Length > 1 ? words[1] : "";
         float.TryParse(words.Length > 2 ? words[2] : name, NumberStyles.Float, CultureInfo.InvariantCulture, out float value);
-        MethodInfo click = Scenes.menu?.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly, Type.EmptyTypes);
-        Slider slider = Engine.Active().Find(g => g.name == name)?.GetComponent<Slider>();
         switch (words.FirstOrDefault())
         {
             case null:
@@ -36,10 +34,10 @@ public static class Commands
                 Input.down.Add(name);
                 Engine.Frame();
                 break;
-            case "click" when click != null:
+            case "click" when Scenes.menu?.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly, Type.EmptyTypes) is MethodInfo click:
                 click.Invoke(Scenes.menu, null);
                 break;
-            case "slide" when slider != null:
+            case "slide" when Engine.Active().Find(g => g.name == name)?.GetComponent<Slider>() is Slider slider:
                 slider.value = value;
                 slider.onValueChanged?.Invoke();
                 break;
