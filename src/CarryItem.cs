@@ -11,9 +11,19 @@ public class CarryItem : MonoBehaviour
     [SerializeField] GameObject ItemCarry;
     [SerializeField] string dropButton;
     [SerializeField] string pickButton;
+    bool pickKept;
+    bool stepped;
+
+    private void FixedUpdate()
+    {
+        stepped = true;
+    }
 
     private void Update()
     {
+        // A pick pressed in a frame with no physics step is kept for the next step.
+        pickKept = (pickKept || Input.GetButtonDown(pickButton)) && !stepped;
+        stepped = false;
         if(Carrying && Input.GetButtonDown(dropButton))
         {
             // Dropping puts the parked item back at the hand, so it reappears where the player
@@ -25,11 +35,19 @@ public class CarryItem : MonoBehaviour
         }
     }
 
+    bool PickPressed
+    {
+        get
+        {
+            return Input.GetButtonDown(pickButton) || pickKept;
+        }
+    }
+
     public void GrabItem(Item item)
     {
         // GrabItem is called every physics step while touching a box, so the button check keeps it
         // to one spawn per press.
-        if(Input.GetButtonDown(pickButton) && !Carrying)
+        if(PickPressed && !Carrying)
         {
             item = Instantiate(item, transform.position, Quaternion.identity);
             // Parks the new item far off-screen at (200, 200, -10) so it triggers nothing while
@@ -45,7 +63,7 @@ public class CarryItem : MonoBehaviour
     {
         if(collision.CompareTag("Item"))
         {
-            if (Input.GetButtonDown(pickButton) && !Carrying)
+            if (PickPressed && !Carrying)
             {
                 ItemCarry = collision.gameObject;
                 hand.GetComponent<SpriteRenderer>().sprite = ItemCarry.GetComponent<SpriteRenderer>().sprite;
@@ -58,7 +76,7 @@ public class CarryItem : MonoBehaviour
         // item.
         if(collision.CompareTag("Repair"))
         {
-            if (Input.GetButtonDown(pickButton))
+            if (PickPressed)
             {
                 if(!Carrying)
                 {

@@ -50,7 +50,7 @@ public class Item : MonoBehaviour
     {
         get
         {
-            if (components != null)
+            if (components != null && components.Length > 0)
                 return components;
             else
             {

@@ -13,6 +13,7 @@ public class cameraScript : MonoBehaviour
 
     void Update()
     {
-        distance = Vector3.Distance(players[0].transform.position, players[1].transform.position);
+        if (players.Length > 1)
+            distance = Vector3.Distance(players[0].transform.position, players[1].transform.position);
     }
 }

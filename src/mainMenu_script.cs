@@ -62,6 +62,9 @@ public class mainMenu_script : MonoBehaviour
 
     public void SettingsCancel()
     {
+        volumeAll_value = DataHolder.volumeAll_value;
+        volumeEffects_value = DataHolder.volumeEffects_value;
+        volumeMusic_value = DataHolder.volumeMusic_value;
         MainMenu.SetActive(true);
         logo.SetActive(true);
         SettingsMenu.SetActive(false);

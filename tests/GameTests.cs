@@ -107,10 +107,13 @@ public class GameTests
     public void SettingsCancelStoresNothing()
     {
         Load("MainMenu");
-        Run("click settingsMenu", "slide volumeAll 0.8", "click SettingsCancel");
+        Run("click settingsMenu", "slide volumeAll 0.8", "click SettingsCancel", "wait 0.02");
         Assert.Equal(0.5f, DataHolder.volumeAll_value);
+        Assert.Equal(0.5f, Find("Canvas").GetComponent<AudioSource>().volume);
         Assert.NotNull(Find("MainMenu"));
         Assert.NotNull(Find("logo"));
+        Run("click settingsMenu", "click SettingsSave");
+        Assert.Equal(0.5f, DataHolder.volumeAll_value);
     }
 
     [Fact]
