@@ -54,8 +54,7 @@ public class Item : MonoBehaviour
                 return components;
             else
             {
-                Item[] temp = { this };
-                return temp;
+                return new Item[] { this };
             }
         }
     }
