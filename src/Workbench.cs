@@ -78,7 +78,6 @@ public class Workbench : MonoBehaviour
                         break;
                 }
             }
-            tempItem = null;
         }
     }
 
